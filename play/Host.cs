@@ -7,6 +7,7 @@ using UnityEngine.UI;
 
 public class Host
 {
+	static readonly string[] objectCommands = { "tap", "drag", "send", "attach", "set", "tag", "parent", "place", "show" };
 	GameObject shown;
 
 	public Host (string scene)
@@ -47,8 +48,9 @@ public class Host
 		if (a.Length == 0)
 			return;
 		try {
-			GameObject o = "load wait key prefs".Contains (a [0]) ? null : GameObject.Find (a [1]);
-			if (o == null && !"load wait key prefs".Contains (a [0]))
+			bool named = Array.IndexOf (objectCommands, a [0]) >= 0;
+			GameObject o = named ? GameObject.Find (a [1]) : null;
+			if (named && o == null)
 				Say (a [1] + ": no such object (destroyed)");
 			else
 				Command (a, o);

@@ -21,7 +21,7 @@ public class tk2dSprite : Behaviour
 	static readonly tk2dSpriteCollectionData collection = new tk2dSpriteCollectionData ();
 	public Color color = new Color (1, 1, 1, 1);
 	public int SortingOrder;
-	public int spriteId = -1;
+	int spriteId = -1;
 
 	public tk2dSpriteCollectionData Collection { get { return collection; } }
 

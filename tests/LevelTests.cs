@@ -156,6 +156,7 @@ public class LevelTests : IDisposable
 		}
 		Assert.Empty (GameObject.Find ("handle").GetComponents<drag6> ());
 		Run ("wait 2");
+		Assert.Equal (new Vector3 (6.38f, 0.59f, 0), At ("handle"));
 		Assert.Contains ("Unity video ad shown", log.ToString ());
 		Run ("tap next nxt_btn\nwait 0.1");
 		Assert.Equal ("scene7", Engine.scene);
@@ -316,17 +317,30 @@ tag straw1 tag3";
 		Play ("scene12", "place bus -8 -1.16\nwait 1");
 		Assert.Equal (0f, At ("tk2dCamera").x);
 		Assert.True (Get<AudioSource> ("eng").isPlaying);
+		Assert.True (GameObject.Find ("tire1").transform.eulerAngles.z < -30);
 		Run ("wait 5.3");
 		Assert.Equal (4.71f, At ("tk2dCamera").x, 3);
 		Assert.False (Get<AudioSource> ("eng").isPlaying);
 		Assert.Empty (GameObject.Find ("tire1").GetComponents<iTween> ());
 		Run ("wait 1\ntap rateus rate");
+		Assert.True (On ("replay") && On ("home"));
 		Assert.Contains ("Chartboost ad shown", log.ToString ());
 		Assert.Contains ("store rating page opened", log.ToString ());
 		Run ("tap replay ree\nwait 0.1");
 		Assert.Equal ("scene1", Engine.scene);
 		Run ("load scene12\nwait 7.2\ntap home ho\nwait 0.1");
 		Assert.Equal ("mainmenu", Engine.scene);
+	}
+
+	[Fact]
+	public void HostSaysWhatItCannotDoAndGoesOn ()
+	{
+		Play ("scene9", "tag piece tag1\nattach piece SwipeScript\nattach n2 BoxCollider\nattach n2 jcollider2\nplace n2 -2 0\nwait 1\ndrag piece n2\ndrag piece n2\nwait x\njump");
+		Assert.Contains ("piece: no such object (destroyed)", log.ToString ());
+		Assert.Contains ("? wait x", log.ToString ());
+		Assert.Contains ("? jump: unknown command", log.ToString ());
+		Run ("wait 4.2");
+		Assert.Contains ("steone", log.ToString ());
 	}
 
 	[Fact]
