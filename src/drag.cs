@@ -29,7 +29,8 @@ public class drag : MonoBehaviour {
 	}
 
 	void OnMouseUp () {
-		GameObject target = spot () == null ? null : GameObject.Find (spot ());
+		string place = spot ();
+		GameObject target = place == null ? null : GameObject.Find (place);
 		if (target != null && GetComponent<BoxCollider> ().bounds.Intersects (target.GetComponent<BoxCollider> ().bounds)) {
 			Destroy (this);
 			if (target.name.StartsWith ("Arrow"))
