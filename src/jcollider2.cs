@@ -125,6 +125,7 @@ if(gameObject.name=="n9" && other.tag=="tag1")
 			GameObject.Find("pr2").GetComponent<ParticleSystem>().Play();
 				other.gameObject.GetComponent<tk2dSprite>().enabled = false;
 		gameObject.GetComponent<BoxCollider>().enabled=false;
+		other.gameObject.GetComponent<BoxCollider>().enabled=false;
 		other.gameObject.GetComponent<SwipeScript>().enabled=false;
 		Destroy(other.gameObject);
 		GameObject.Find("scene9").GetComponent<scene9>().step10();
