@@ -29,6 +29,7 @@ void OnTriggerEnter(Collider other) {
 if(gameObject.transform.tag=="tag6"  &&  other.transform.tag=="tag1")
 {
 	Debug.Log("boxleft 1");
+	other.gameObject.GetComponent<BoxCollider>().enabled=false;
 	Destroy(other.gameObject);
 		GameObject.Find("Arrow1").GetComponent<tk2dSprite>().color=new Color(1,1,1,0);
 		GameObject.Find("scene9").GetComponent<scene9>().step1();
